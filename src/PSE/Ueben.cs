@@ -548,7 +548,7 @@ namespace PSE
                     Top = 5,
                     Width = Owner.ClientSize.Width / 3,
                     TextAlign = ContentAlignment.MiddleCenter,
-                    Text = "Highcore: 0",
+                    Text = "Highscore: 0",
                     BackColor = Color.Transparent
                 };
             }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Drawing;
 using INI;
 using PSE;
-using Komponenten.Ergebnis;
 using Komponenten.SpecialTextBox;
 
 namespace Berechnungen.Nernst

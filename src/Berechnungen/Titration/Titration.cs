@@ -1,5 +1,3 @@
-using Aktionen;
-using Berechnungen.Allgemeines;
 using Komponenten.SpecialTextBox;
 using PSE;
 using System;

@@ -4,11 +4,6 @@ using System.Windows.Forms;
 namespace Komponenten.SpecialTextBox
 {
     /// <summary>
-    /// Selects which event handlers the SpecialTextBox constructor attaches, and so which public
-    /// value property returns data.
-    /// </summary>
-    public enum TBType { None, Formel, Temperatur, Prozent, Value, Einheit }
-    /// <summary>
     /// Verschiedene Sonderfälle an Textboxen
     /// </summary>
     public class SpecialTextBox : TextBox
