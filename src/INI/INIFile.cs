@@ -16,6 +16,11 @@ namespace INI
         /// The file's lines as read, so SetValue writes them back unchanged apart from the value.
         /// </summary>
         private readonly List<string> Zeilen;
+        /// <summary>
+        /// Line of each section's header, and line of each key per section, built from Zeilen.
+        /// </summary>
+        private Dictionary<string, int> Kopfzeilen;
+        private Dictionary<string, Dictionary<string, int>> Schluessel;
 
         /// <summary>
         /// Reads the whole file at once. A missing file throws, unless anlegen is true: then it
@@ -30,6 +35,7 @@ namespace INI
                 Zeilen = new List<string>();
             else
                 Zeilen = new List<string>(File.ReadAllLines(pfad, Encoding.UTF8));
+            Einteilen();
         }
 
         /// <summary>
@@ -38,8 +44,10 @@ namespace INI
         /// <param name="grossKleinIgnorieren">Abschnitt und Schlüssel ohne Groß-/Kleinschreibung suchen</param>
         public string GetValue(string abschnitt, string schluessel, bool grossKleinIgnorieren = false)
         {
-            int zeile = Suchen(abschnitt, schluessel, grossKleinIgnorieren, out _);
-            if (zeile < 0) return null;
+            Dictionary<string, int> abs;
+            int zeile;
+            if (!Finden(Schluessel, abschnitt, grossKleinIgnorieren, out abs) || !Finden(abs, schluessel, grossKleinIgnorieren, out zeile))
+                return null;
             return Zeilen[zeile].Substring(Zeilen[zeile].IndexOf('=') + 1).Trim();
         }
 
@@ -49,49 +57,71 @@ namespace INI
         /// <param name="grossKleinIgnorieren">Abschnitt und Schlüssel ohne Groß-/Kleinschreibung suchen</param>
         public void SetValue(string abschnitt, string schluessel, string wert, bool grossKleinIgnorieren = false)
         {
-            int ende;
-            int zeile = Suchen(abschnitt, schluessel, grossKleinIgnorieren, out ende);
-            if (zeile >= 0)
-            {
-                Zeilen[zeile] = Zeilen[zeile].Substring(0, Zeilen[zeile].IndexOf('=') + 1) + wert;
-            }
-            else if (ende >= 0)
-            {
-                Zeilen.Insert(ende, schluessel + "=" + wert);
-            }
-            else
+            Dictionary<string, int> abs;
+            int zeile;
+            if (!Finden(Schluessel, abschnitt, grossKleinIgnorieren, out abs))
             {
                 Zeilen.Add("[" + abschnitt + "]");
                 Zeilen.Add(schluessel + "=" + wert);
             }
+            else if (Finden(abs, schluessel, grossKleinIgnorieren, out zeile))
+            {
+                Zeilen[zeile] = Zeilen[zeile].Substring(0, Zeilen[zeile].IndexOf('=') + 1) + wert;
+            }
+            else
+            {
+                int kopf;
+                Finden(Kopfzeilen, abschnitt, grossKleinIgnorieren, out kopf);
+                Zeilen.Insert(kopf + 1, schluessel + "=" + wert);
+            }
+            Einteilen();
             File.WriteAllLines(sPfad, Zeilen, new UTF8Encoding(false));
         }
 
         /// <summary>
-        /// Returns the line of the key in the section, or -1. ende is the line after the section's
-        /// last key-value line, where a new key goes, or -1 when the section is missing.
+        /// Finds the sections and keys. Lines outside a section and lines without '=' are kept but
+        /// not read; of a key written twice the first counts.
         /// </summary>
-        private int Suchen(string abschnitt, string schluessel, bool grossKleinIgnorieren, out int ende)
+        private void Einteilen()
         {
-            StringComparison vergleich = grossKleinIgnorieren ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
-            bool imAbschnitt = false;
-            ende = -1;
+            Kopfzeilen = new Dictionary<string, int>();
+            Schluessel = new Dictionary<string, Dictionary<string, int>>();
+            Dictionary<string, int> abs = null;
             for (int i = 0; i < Zeilen.Count; i++)
             {
                 string z = Zeilen[i].Trim();
                 if (z.StartsWith("[") && z.EndsWith("]"))
                 {
-                    if (imAbschnitt) return -1;
-                    imAbschnitt = string.Equals(z.Substring(1, z.Length - 2).Trim(), abschnitt, vergleich);
-                    if (imAbschnitt) ende = i + 1;
+                    string name = z.Substring(1, z.Length - 2).Trim();
+                    if (!Schluessel.TryGetValue(name, out abs))
+                    {
+                        Kopfzeilen[name] = i;
+                        Schluessel[name] = abs = new Dictionary<string, int>();
+                    }
                     continue;
                 }
                 int gleich = z.IndexOf('=');
-                if (!imAbschnitt || gleich < 0) continue;
-                ende = i + 1;
-                if (string.Equals(z.Substring(0, gleich).Trim(), schluessel, vergleich)) return i;
+                if (abs == null || gleich < 0) continue;
+                string schluessel = z.Substring(0, gleich).Trim();
+                if (!abs.ContainsKey(schluessel)) abs[schluessel] = i;
             }
-            return -1;
+        }
+
+        private static bool Finden<T>(Dictionary<string, T> d, string name, bool grossKleinIgnorieren, out T wert)
+        {
+            if (d.TryGetValue(name, out wert)) return true;
+            if (grossKleinIgnorieren)
+            {
+                foreach (KeyValuePair<string, T> kv in d)
+                {
+                    if (string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        wert = kv.Value;
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
     }
 }

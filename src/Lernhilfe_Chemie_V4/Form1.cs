@@ -15,7 +15,7 @@ namespace Lernhilfe_Chemie_V4
         /// Question files for Ueben and the cache it writes, both relative to the working directory.
         /// </summary>
         List<string> UebenFragen = new List<string> { "dateien\\ini\\fragen.ini" };
-        string UebenCache = "dateien\\fragen.bin";
+        string UebenCache = Path.Combine("dateien", "fragen.bin");
 
         PSE.Daten.DatenPSE PSEDaten;
         PSE.Periodensystem periodensystem;

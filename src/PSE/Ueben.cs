@@ -170,7 +170,6 @@ namespace PSE
         public void Show(Control Owner)
         {
             oldhighscore = Convert.ToInt32(spieler.GetValue("spieldaten", "highscore"));
-            bShown = true;
             besitzer = Owner;
 
             // Only the last of the ten draws is used.
@@ -180,10 +179,12 @@ namespace PSE
             if (Fragen[zufallszahl].GetFragenType() == Frage.Fragentypen.Eingabe)
             {
                 // PAntwort[0] being set means the multiple-choice layout is up. It is removed
-                // through Hide, which also sets highscore back to 0.
+                // through Hide; the score Hide sets back to 0 is kept across the change.
                 if (PAntwort[0] != null)
                 {
+                    int punkte = highscore;
                     Hide(Owner);
+                    highscore = punkte;
                 }
 
                 // Each control is created only once while shown, so its event handler is attached
@@ -301,11 +302,13 @@ namespace PSE
             }
             else if (Fragen[zufallszahl].GetFragenType() == Frage.Fragentypen.Auswahl)
             {
-                // TBAntwort being set means the typed-answer layout is up. Hide removes it, and
-                // resets highscore, before the grid is built.
+                // TBAntwort being set means the typed-answer layout is up. Hide removes it before
+                // the grid is built; the score is kept across the change.
                 if (TBAntwort != null)
                 {
+                    int punkte = highscore;
                     Hide(Owner);
+                    highscore = punkte;
                 }
 
                 if (PFrage == null)
@@ -480,10 +483,12 @@ namespace PSE
                     }
                 }
 
-                // Clears the green and red marks that earlier answers left on the panels.
+                // Clears the green and red marks that earlier answers left on the panels, and the
+                // yellow mark of Hilfe on the labels.
                 for (int x = 0; x < 4; x++)
                 {
                     PAntwort[x].BackColor = Color.White;
+                    LAntwort[x].BackColor = Color.Empty;
                 }
 
                 List<string> falsch = Fragen[zufallszahl].GetFalsch();
@@ -535,6 +540,9 @@ namespace PSE
 
                 LFrage.Text = Fragen[zufallszahl].GetFrage();
             }
+
+            // Set after the layout change above, whose Hide clears it.
+            bShown = true;
 
             // Created once and never nulled by Hide, so the score label survives question changes.
             // It takes the middle third of the owner's width.
@@ -754,8 +762,8 @@ namespace PSE
         /// </summary>
         private void Soundplayer()
         {
-            spfalsch = new System.Media.SoundPlayer("audio\\falsch.wav");
-            sprichtig = new System.Media.SoundPlayer("audio\\richtig.wav");
+            spfalsch = new System.Media.SoundPlayer(System.IO.Path.Combine("audio", "falsch.wav"));
+            sprichtig = new System.Media.SoundPlayer(System.IO.Path.Combine("audio", "richtig.wav"));
         }
 
         /// <summary>
