@@ -920,18 +920,11 @@ namespace Berechnungen.Zustandsänderung
             }
             else if (RBAuswahl[3].Checked == true)
             {
+                // The isotherm layout has no temperature box: all four count through Value.
                 for (int i = 0; i < TBIsotherm.Length; i++)
                 {
-                    if (i == 1 || i == 3)
-                    {
-                        if (TBIsotherm[i].Kelvin != null)
-                            Value++;
-                    }
-                    else
-                    {
-                        if (TBIsotherm[i].Value != null)
-                            Value++;
-                    }
+                    if (TBIsotherm[i].Value != null)
+                        Value++;
                 }
 
                 if (Value < 3)
