@@ -82,6 +82,29 @@ namespace Lernhilfe_Chemie_V4.Tests
         }
 
         /// <summary>
+        /// A shown window whose panel stands in for Form1's content panel.
+        /// </summary>
+        public static Panel Fenster(out Form form)
+        {
+            form = new Form { Width = 1000, Height = 750 };
+            Panel p = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+            form.Controls.Add(p);
+            form.Show();
+            return p;
+        }
+
+        public static Control Finden(Control c, string text)
+        {
+            return Alle(c).First(k => k.Text == text);
+        }
+
+        public static void Klicken(Control c)
+        {
+            if (c is RadioButton rb) rb.PerformClick();
+            else Aufrufen(c, "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Types text into a box and leaves it, as the user does.
         /// </summary>
         public static void Eingeben(TextBox tb, string text)

@@ -43,7 +43,7 @@ namespace Lernhilfe_Chemie_V4.Tests
                 }
             };
             timer.Start();
-            using (Hilfen.Sichern("dateien\\fragen.bin"))
+            using (Hilfen.Sichern("dateien/fragen.bin"))
                 typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
 
             Assert.Empty(meldungen);
