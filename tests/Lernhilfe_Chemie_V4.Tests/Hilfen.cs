@@ -18,9 +18,9 @@ namespace Lernhilfe_Chemie_V4.Tests
     {
         /// <summary>
         /// Runs aktion; every message box that opens meanwhile is recorded with its text and closed
-        /// with antwort, so a modal box cannot hang the run.
+        /// with antwort, so a modal box cannot hang the run. beiMeldung runs while a box is open.
         /// </summary>
-        public static List<string> Meldungen(Action aktion, DialogResult antwort = DialogResult.OK)
+        public static List<string> Meldungen(Action aktion, DialogResult antwort = DialogResult.OK, Action beiMeldung = null)
         {
             var texte = new List<string>();
             var erledigt = new HashSet<Form>();
@@ -31,6 +31,7 @@ namespace Lernhilfe_Chemie_V4.Tests
                 {
                     if (f.GetType().Name != "MessageBoxForm" || !erledigt.Add(f)) continue;
                     texte.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    beiMeldung?.Invoke();
                     f.DialogResult = antwort;
                 }
             };
