@@ -15,6 +15,7 @@ namespace Lernhilfe_Chemie_V4.Tests
         {
             string[] menue = null;
             System.Collections.Generic.List<string> meldungen = null;
+            Exception fehler = null;
             var gezeigt = new System.Collections.Generic.Dictionary<string, string>();
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -36,6 +37,10 @@ namespace Lernhilfe_Chemie_V4.Tests
                     });
                     gezeigt["Fenster"] = string.Join("|", Application.OpenForms.Cast<Form>().Where(o => o.Visible).Select(o => o.Text));
                 }
+                catch (Exception ex)
+                {
+                    fehler = ex;
+                }
                 finally
                 {
                     foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o != f).ToList()) o.Dispose();
@@ -45,6 +50,7 @@ namespace Lernhilfe_Chemie_V4.Tests
             timer.Start();
             using (Hilfen.Sichern("dateien/fragen.bin"))
                 typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+            if (fehler != null) throw fehler;
 
             Assert.Empty(meldungen);
             Assert.Equal(new[] { "Periodensystem", "Energieniveauschema", "Üben", "Zustandsänderung", "Thermochemie", "pH-Wert", "Titration", "Nernst-Gleichung", "Optionen" }, menue);
