@@ -220,6 +220,10 @@ namespace Lernhilfe_Chemie_V4.Tests
             Assert.Equal("Cu", Hilfen.Feld<Label>(n, "LKathodeElement").Text);
             Assert.Equal("Zn²⁺", Hilfen.Feld<Label>(n, "LAnodeIon").Text);
             Assert.Contains(Hilfen.Feld<PictureBox>(n, "PBZelle"), inhalt.Controls.Cast<Control>());
+            n.Hide(inhalt);
+            n.Show(inhalt);
+            Assert.Contains(Hilfen.Feld<GroupBox>(n, "GBHalbzelle1"), inhalt.Controls.Cast<Control>());
+            Assert.DoesNotContain(Hilfen.Feld<GroupBox>(n, "GBHalbzelle"), inhalt.Controls.Cast<Control>());
 
             Hilfen.Klicken(Hilfen.Finden(inhalt, "Konzentrationszelle"));
             var k = Hilfen.Feld<SpecialTextBox[]>(n, "TBKonzentrationszelle");

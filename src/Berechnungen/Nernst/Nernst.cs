@@ -187,12 +187,14 @@ namespace Berechnungen.Nernst
         /// <param name="Owner">Der Besitzer, der die Komponenten aufnimmt</param>
         public void Show(Control Owner)
         {
-            // Only the single half-cell group is added, matching the first radio button, which the
-            // constructor checks. The owner is stored here because RBAuswahl_Click needs it, so
-            // Show must run before any mode switch.
+            // The single half-cell group matches the first radio button, which the constructor
+            // checks. The owner is stored here because RBAuswahl_Click needs it, so Show must run
+            // before any mode switch. A mode still checked from an earlier showing brings back its
+            // own groups.
             bShown = true;
             Owner.Controls.AddRange(new Control[] { GBAuswahl, GBHalbzelle, GBAusgabe, BBerechnen });
             Besitzer = Owner;
+            if (!RBAuswahl[0].Checked) RBAuswahl_Click(Array.Find(RBAuswahl, rb => rb.Checked), EventArgs.Empty);
         }
 
         /// <summary>
@@ -299,12 +301,13 @@ namespace Berechnungen.Nernst
                         //E2
                         LE2.Text = "E2(red) = " + Convert.ToString(Math.Round(dE11, iDez)) + " V";
                         LKathodeElement.Text = TBHalbzelle1[0].Text;
-                        // The charge suffix is chosen by the sign of the element's charge plus z.
-                        // A sum of zero shows the bare element symbol.
+                        // The charge suffix is chosen by the sign of the element's charge plus z,
+                        // and its number is the size of that sum. A sum of zero shows the bare
+                        // element symbol.
                         if (iLadungA + iz2 > 0) {
-                            LKathodeIon.Text =sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA) + iz2) + "+}");
+                            LKathodeIon.Text =sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "+}");
                         } else if (iLadungA + iz2 < 0) {
-                            LKathodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA) + iz2) + "-}");
+                            LKathodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "-}");
                         } else {
                             LKathodeIon.Text = sAnode1;
                         }
@@ -317,9 +320,9 @@ namespace Berechnungen.Nernst
                         LE1.Text = "E1(ox) = " + Convert.ToString(Math.Round(dE22, iDez)) + " V";
                         LAnodeElement.Text = TBHalbzelle2[0].Text;
                         if (iLadungK + iz3 > 0) {
-                            LAnodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK) + iz3) + "+}");
+                            LAnodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "+}");
                         } else if (iLadungK + iz3 < 0) {
-                            LAnodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK) + iz3) + "-}");
+                            LAnodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "-}");
                         } else {
                             LAnodeIon.Text = sKathode1;
                         }
@@ -335,9 +338,9 @@ namespace Berechnungen.Nernst
                         LE2.Text = "E2(red) = " + Convert.ToString(Math.Round(dE22, iDez)) + " V";
                         LKathodeElement.Text = TBHalbzelle2[0].Text;
                         if (iLadungK + iz3 > 0) {
-                            LKathodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK) + iz3) + "+}");
+                            LKathodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "+}");
                         } else if (iLadungK + iz3 < 0) {
-                            LKathodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK) + iz3) + "-}");
+                            LKathodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "-}");
                         } else {
                             LKathodeIon.Text = sKathode1;
                         }
@@ -351,9 +354,9 @@ namespace Berechnungen.Nernst
                         LE1.Text = "E1(ox) = " + Convert.ToString(Math.Round(dE11, iDez)) + " V";
                         LAnodeElement.Text = TBHalbzelle1[0].Text;
                         if (iLadungA + iz2 > 0) {
-                            LAnodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA) + iz2) + "+}");
+                            LAnodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "+}");
                         } else if (iLadungA + iz2 < 0) {
-                            LAnodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA) + iz2) + "-}");
+                            LAnodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "-}");
                         } else {
                             LAnodeIon.Text = sAnode1;
                         }
@@ -389,9 +392,9 @@ namespace Berechnungen.Nernst
                     // concentration.
                     LAnodeElement.Text = LKathodeElement.Text;
                     if (iLadung + iz4 > 0) {
-                        LKathodeIon.Text = sKathode + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung) + iz4) + "+}");
+                        LKathodeIon.Text = sKathode + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung + iz4)) + "+}");
                     } else if (iLadung + iz4 < 0) {
-                        LKathodeIon.Text = sKathode + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung) + iz4) + "-}");
+                        LKathodeIon.Text = sKathode + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung + iz4)) + "-}");
                     } else {
                         LKathodeIon.Text = sKathode;
                     }

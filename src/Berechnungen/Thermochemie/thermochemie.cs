@@ -549,7 +549,8 @@ namespace Berechnungen.Thermochemie
 			}
 			else
 				T = TBTemperatur.Kelvin.GetValueOrDefault();
-			if (T < 0)
+			// 0 K is not positive either, and the entropy of the surroundings divides by T.
+			if (T <= 0)
 			{
 				MessageBox.Show("Die Temperatur in KELVIN muss positiv sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
