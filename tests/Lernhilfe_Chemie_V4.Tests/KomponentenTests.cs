@@ -45,6 +45,10 @@ namespace Lernhilfe_Chemie_V4.Tests
                 Assert.Equal(Color.White, tb.BackColor);
                 Tippen(tb, "3");
                 Assert.Equal("SO₄+²⁻3", tb.Text);
+                // Ctrl held long enough to repeat its key-down before the mode key.
+                Hilfen.Aufrufen(tb, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
+                Taste(tb, Keys.OemQuestion);
+                Assert.Equal(Color.Orange, tb.BackColor);
             }
         }
 
@@ -96,6 +100,9 @@ namespace Lernhilfe_Chemie_V4.Tests
             Assert.Equal(0.25, sb.Prozent);
             Assert.Equal(0.25, pb.Wert);
             Assert.Equal(new[] { "Bitte überprüfen Sie Ihre Angabe der Prozentzahl" }, Hilfen.Meldungen(() => Hilfen.Eingeben(pb, "x %")));
+            Assert.Empty(Hilfen.Meldungen(() => { Hilfen.Eingeben(sb, ""); Hilfen.Eingeben(pb, ""); }));
+            Assert.Null(sb.Prozent);
+            Assert.Equal(0.0, pb.Wert);
         }
 
         [Fact]
@@ -107,6 +114,9 @@ namespace Lernhilfe_Chemie_V4.Tests
             Hilfen.Eingeben(v, "7");
             Assert.Equal("7 ml", v.Text);
             Assert.Equal(7.0, v.Value);
+            var ohneEinheit = new SpecialTextBox(TBType.Value);
+            Assert.Empty(Hilfen.Meldungen(() => Hilfen.Eingeben(ohneEinheit, "5")));
+            Assert.Equal(5.0, ohneEinheit.Value);
 
             var e = new SpecialTextBox(TBType.Einheit);
             Hilfen.Eingeben(e, "2 bar");
@@ -115,6 +125,7 @@ namespace Lernhilfe_Chemie_V4.Tests
             Assert.Equal(("m3", (double?)1.5), (e.Einheit, e.Value));
             Assert.Equal(new[] { "Bitte geben Sie eine Einheit an!" }, Hilfen.Meldungen(() => Hilfen.Eingeben(e, "4")));
             Assert.Equal(("m3", (double?)4.0), (e.Einheit, e.Value));
+            Assert.Equal(new[] { "Bitte überprüfen Sie Ihre Angaben" }, Hilfen.Meldungen(() => Hilfen.Eingeben(e, "1.2.3 l")));
 
             e.Text = "";
             Assert.Null(e.Value);
@@ -128,6 +139,8 @@ namespace Lernhilfe_Chemie_V4.Tests
             Assert.Empty(Hilfen.Meldungen(() => Hilfen.Eingeben(z, "2")));
             Assert.Equal(new[] { "Bitte nur ganze Zahlen eingeben!" }, Hilfen.Meldungen(() => Hilfen.Eingeben(z, "2.5")));
             Assert.Equal(new[] { "Bitte überprüfen Sie Ihre Angaben" }, Hilfen.Meldungen(() => Hilfen.Eingeben(z, "zwei")));
+            Assert.Empty(Hilfen.Meldungen(() => Hilfen.Eingeben(z, "")));
+            Assert.Null(z.Value);
 
             var n = new NumberTextBox();
             foreach (var (taste, abgelehnt) in new[] { ('5', false), ('\b', false), ('a', true) })

@@ -71,11 +71,11 @@ namespace Komponenten.FormelTextBox
         private void FormelTextBox_Einfuegen(bool bup, bool bdown, char cup, char cdown, char cnormal, ref KeyPressEventArgs e)
         {
             // Assigning Text moves the caret, so the position is saved to put the caret right
-            // after the new character.
+            // after the new character. Any selected text is replaced, as in a plain text box.
             int pos = SelectionStart;
-            if (bup) Text = Text.Insert(SelectionStart, Convert.ToString(cup));
-            else if (bdown) Text = Text.Insert(SelectionStart, Convert.ToString(cdown));
-            else Text = Text.Insert(SelectionStart, Convert.ToString(cnormal));
+            if (bup) Text = Text.Remove(pos, SelectionLength).Insert(pos, Convert.ToString(cup));
+            else if (bdown) Text = Text.Remove(pos, SelectionLength).Insert(pos, Convert.ToString(cdown));
+            else Text = Text.Remove(pos, SelectionLength).Insert(pos, Convert.ToString(cnormal));
             SelectionStart = pos + 1;
             // Stops the default insertion of the typed character.
             e.Handled = true;
@@ -84,9 +84,9 @@ namespace Komponenten.FormelTextBox
         {
             switch (e.KeyCode)
             {
-                // Toggled on press and reset to false on release.
+                // Set on every press, the auto-repeated ones too, and reset to false on release.
                 case Keys.ControlKey:
-                    bControl = !bControl;
+                    bControl = true;
                     break;
                 case Keys.OemQuestion:
                     // Ctrl+OemQuestion toggles subscript and Ctrl+Oemplus toggles superscript.

@@ -8,8 +8,8 @@ namespace Komponenten.ProzentTextBox
     public class ProzentTextBox : TextBox
     {
         /// <summary>
-        /// Reads 0 until the first successful Leave. It is not nullable, so "no entry" cannot be
-        /// told apart from zero.
+        /// Reads 0 until the first successful Leave, and again after the box is left empty. It is
+        /// not nullable, so "no entry" cannot be told apart from zero.
         /// </summary>
         private double dWert = 0;
         /// <summary>
@@ -34,7 +34,11 @@ namespace Komponenten.ProzentTextBox
         {
             // "%" input is divided by 100, e.g. "50 %" becomes 0.5. A plain number is stored as
             // given.
-            if (Text.Contains("%"))
+            if (Text == "")
+            {
+                dWert = 0;
+            }
+            else if (Text.Contains("%"))
             {
                 int pos = Text.IndexOf("%");
                 double wert;

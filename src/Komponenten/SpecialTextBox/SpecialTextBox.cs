@@ -209,10 +209,10 @@ namespace Komponenten.SpecialTextBox
             // Assigning Text moves the caret, so the old position is kept to put the caret right
             // after the inserted character.
             int pos = SelectionStart;
-            // Inserts at the caret and leaves any selected text in place.
-            if (bup) Text = Text.Insert(SelectionStart, Convert.ToString(cup));
-            else if (bdown) Text = Text.Insert(SelectionStart, Convert.ToString(cdown));
-            else Text = Text.Insert(SelectionStart, Convert.ToString(cnormal));
+            // Replaces any selected text with the character, as a plain text box does.
+            if (bup) Text = Text.Remove(pos, SelectionLength).Insert(pos, Convert.ToString(cup));
+            else if (bdown) Text = Text.Remove(pos, SelectionLength).Insert(pos, Convert.ToString(cdown));
+            else Text = Text.Remove(pos, SelectionLength).Insert(pos, Convert.ToString(cnormal));
             SelectionStart = pos + 1;
             // Stops the TextBox from also inserting the typed character.
             e.Handled = true;
@@ -222,10 +222,10 @@ namespace Komponenten.SpecialTextBox
         {
             switch (e.KeyCode)
             {
-                // Toggled on each press and cleared on release in KeyUp, so a Ctrl+key combination
-                // sees it as true.
+                // Set on each press, the auto-repeated ones too, and cleared on release in KeyUp,
+                // so a Ctrl+key combination sees it as true.
                 case Keys.ControlKey:
-                    bControl = !bControl;
+                    bControl = true;
                     break;
                 case Keys.OemQuestion:
                     // Ctrl+OemQuestion toggles subscript and Ctrl+Oemplus toggles superscript.
@@ -359,8 +359,12 @@ namespace Komponenten.SpecialTextBox
         private void ProzentTextBox_Leave(object sender, EventArgs e)
         {
             // With a "%", the number is divided by 100: "50 %" is stored as 0.5 and shown as "50
-            // %". Without one, the number is taken as the fraction itself.
-            if (Text.Contains("%"))
+            // %". Without one, the number is taken as the fraction itself. Empty text clears it.
+            if (Text == "")
+            {
+                dProzent = null;
+            }
+            else if (Text.Contains("%"))
             {
                 int pos = Text.IndexOf("%");
                 double wert;
@@ -401,7 +405,8 @@ namespace Komponenten.SpecialTextBox
             {
                 dValue = null;
             }
-            else if (Text.Contains(sEinheit))
+            // An empty unit would be found at position 0 of any text, leaving no number before it.
+            else if (sEinheit != "" && Text.Contains(sEinheit))
             {
                 int pos = Text.IndexOf(sEinheit);
                 double wert;
@@ -436,10 +441,15 @@ namespace Komponenten.SpecialTextBox
             }
         }
         /// <summary>
-        /// Used by None boxes. The whole text must be a number.
+        /// Used by None boxes. The whole text must be a number, or empty to clear it.
         /// </summary>
         private void TextBox_Leave(object sender, EventArgs e)
         {
+            if (Text == "")
+            {
+                dValue = null;
+                return;
+            }
             try
             {
                 dValue = Convert.ToDouble(Text);
@@ -451,8 +461,9 @@ namespace Komponenten.SpecialTextBox
                 return;
             }
             // The integer check compares the text of the rounded value with the input. dValue
-            // keeps the parsed number even when the input is rejected.
-            if (bInt) if (Convert.ToString(Convert.ToInt32(dValue)) != Text) { MessageBox.Show("Bitte nur ganze Zahlen eingeben!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error); Focus(); }
+            // keeps the parsed number even when the input is rejected. A number outside the int
+            // range is rejected before the conversion, which would throw on it.
+            if (bInt) if (dValue > int.MaxValue || dValue < int.MinValue || Convert.ToString(Convert.ToInt32(dValue)) != Text) { MessageBox.Show("Bitte nur ganze Zahlen eingeben!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error); Focus(); }
         }
 
         private void TBTextChanged(object sender, EventArgs e)
@@ -525,7 +536,16 @@ namespace Komponenten.SpecialTextBox
             }
             if ((die_Zahl != "") && (die_Zahl != " "))
             {
-                dValue = Convert.ToDouble(die_Zahl);
+                try
+                {
+                    dValue = Convert.ToDouble(die_Zahl);
+                }
+                catch
+                {
+                    MessageBox.Show("Bitte überprüfen Sie Ihre Angaben", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Focus();
+                    return;
+                }
             }
             else dValue = null;
         }
