@@ -382,8 +382,8 @@ namespace PSE
                 }
                 else if (a1 == "Kupfergruppe")
                 {
-                    // The first argument is alpha, here 1 of 255.
-                    this.cIUPAC = Color.FromArgb(1, 143, 78, 53);
+                    // Opaque like the other group colours; an alpha of 1 left the tile white.
+                    this.cIUPAC = Color.FromArgb(143, 78, 53);
                 }
                 else if (a1 == "Zinkgruppe")
                 {

@@ -85,8 +85,11 @@ namespace PSE {
         public void Hide(Control Owner) {
             bShown = false;
             // Removes every control on Owner, not only the diagram's own. Show must rebuild
-            // everything afterwards.
+            // everything afterwards, so the removed controls are disposed.
+            Control[] alte = new Control[Owner.Controls.Count];
+            Owner.Controls.CopyTo(alte, 0);
             Owner.Controls.Clear();
+            foreach (Control c in alte) c.Dispose();
         }
         
         /// <summary>

@@ -48,7 +48,7 @@ namespace PSE
         int zufallszahl;
         /// <summary>
         /// Counts tries on the current question. It starts at 1 and goes back to 1 after each
-        /// correct answer.
+        /// correct answer and after Hilfe.
         /// </summary>
         int versuche = 1;
         int oldhighscore;
@@ -144,10 +144,14 @@ namespace PSE
         public void Hide(Control Owner)
         {
             // Clearing Owner removes every control, LHighscore included. Nulling the fields makes
-            // the next Show build fresh controls. The session score also goes back to 0.
+            // the next Show build fresh controls, so the removed ones, all but the kept
+            // LHighscore, are disposed. The session score also goes back to 0.
             highscore = 0;
             bShown = false;
+            Control[] alte = new Control[Owner.Controls.Count];
+            Owner.Controls.CopyTo(alte, 0);
             Owner.Controls.Clear();
+            foreach (Control c in alte) if (c != LHighscore) c.Dispose();
 
             if (PFrage != null) PFrage = null;
             if (LFrage != null) LFrage = null;
@@ -613,6 +617,8 @@ namespace PSE
             }
 
             highscore = highscore - 10;
+            // The next question starts again at its first try.
+            versuche = 1;
 
             if (highscore < 0) highscore = 0;
 
@@ -732,8 +738,14 @@ namespace PSE
                                      System.IO.FileMode.Create,
                                      System.IO.FileAccess.Write, System.IO.FileShare.None);
 
-            formatter.Serialize(stream, obj);
-            stream.Close();
+            try
+            {
+                formatter.Serialize(stream, obj);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
 
         /// <summary>
@@ -750,8 +762,15 @@ namespace PSE
                                       System.IO.FileAccess.Read,
                                       System.IO.FileShare.Read);
 
-            List<Frage> obj = (List<Frage>)formatter.Deserialize(stream);
-            stream.Close();
+            List<Frage> obj;
+            try
+            {
+                obj = (List<Frage>)formatter.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
 
             return obj;
         }

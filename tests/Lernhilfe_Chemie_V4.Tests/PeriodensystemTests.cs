@@ -54,12 +54,14 @@ namespace Lernhilfe_Chemie_V4.Tests
             using (var ps = new Periodensystem(Daten))
             {
                 Element kohlenstoff = Hilfen.Feld<Element[]>(ps, "Elemente")[5];
+                Element kupfer = Hilfen.Feld<Element[]>(ps, "Elemente")[28];
                 ToolStripMenuItem serie = (ToolStripMenuItem)ps.MainMenuStrip.Items[0];
                 Assert.Equal(Color.Lime, kohlenstoff.BackColor);
                 foreach (var (eintrag, farbe) in new[] { ("IUPAC", Color.Brown), ("Schale", Color.Pink), ("Serie", Color.Lime) })
                 {
                     serie.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == eintrag).PerformClick();
                     Assert.Equal(farbe, kohlenstoff.BackColor);
+                    if (eintrag == "IUPAC") Assert.Equal(Color.FromArgb(143, 78, 53), kupfer.BackColor);
                 }
             }
         }
@@ -100,6 +102,11 @@ namespace Lernhilfe_Chemie_V4.Tests
             Assert.Equal("1s² 2s² 2p⁶ 3s² 3p⁶ 3d¹⁰ 4s¹", text.Text);
             Assert.Equal(14, p.Controls.Cast<Control>().Count(c => c.Text == "⇅"));
             Assert.Equal(1, p.Controls.Cast<Control>().Count(c => c.Text == "↑"));
+
+            schema.Hide(p);
+            Assert.True(auswahl.IsDisposed && text.IsDisposed);
+            schema.Show(p);
+            Assert.Equal(118, ((SearchableComboBox)p.Controls["SCBAuswahl"]).Items.Count);
             f.Dispose();
         }
 

@@ -130,6 +130,19 @@ namespace Lernhilfe_Chemie_V4.Tests
             Assert.Equal("Highscore: 0", Punkte(u));
             Hilfen.Meldungen(() => Hilfen.Klicken(Hilfen.Finden(inhalt, "Hilfe")));
             Assert.Equal("Highscore: 0", Punkte(u));
+
+            // A wrong try before Hilfe does not count against the next question.
+            Antworten(u, false);
+            Hilfen.Meldungen(() => Hilfen.Klicken(Hilfen.Finden(inhalt, "Hilfe")));
+            Antworten(u, true, new List<Frage> { new Frage("Edelgas?", "Argon", new List<string> { "Chlor", "Natrium", "Stickstoff" }) });
+            Assert.Equal("Highscore: 10", Punkte(u));
+
+            // The yellow mark on the right choice is gone on the next question.
+            Label[] antworten = Hilfen.Feld<Label[]>(u, "LAntwort");
+            bool gelb = false;
+            Hilfen.Meldungen(() => Hilfen.Klicken(Hilfen.Finden(inhalt, "Hilfe")), DialogResult.OK, () => gelb = antworten.Any(l => l.BackColor == System.Drawing.Color.Yellow));
+            Assert.True(gelb);
+            Assert.DoesNotContain(antworten, l => l.BackColor == System.Drawing.Color.Yellow);
         }
 
         [Fact]
