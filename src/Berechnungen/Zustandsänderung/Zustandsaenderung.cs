@@ -1,8 +1,6 @@
 using Komponenten.SpecialTextBox;
 using System;
 using System.Windows.Forms;
-using IniReader = INI.INIFile;
-using Convert = System.Convert;
 
 namespace Berechnungen.Zustandsänderung
 {
@@ -496,12 +494,12 @@ namespace Berechnungen.Zustandsänderung
         {
             // Settings are read on every click, so a changed decimal count takes effect without
             // reopening the panel.
-            IniReader INIRead = new IniReader("dateien\\ini\\einstellungen.ini", false);
+            INI.INIFile INIRead = new INI.INIFile("dateien\\ini\\einstellungen.ini", false);
 
             double p1, V1, T1, p2, V2, T2;
             // Shared by whichever layout is checked. Only one block runs per click, so the count
             // always starts from 0.
-            int Value = 0;
+            int Anzahl = 0;
             // Convert.ToInt32 turns a null string into 0 and throws FormatException for text that
             // is not an integer. Math.Round later throws ArgumentOutOfRangeException for a count
             // outside 0 to 15.
@@ -522,22 +520,22 @@ namespace Berechnungen.Zustandsänderung
                     if (i == 2 || i == 5)
                     {
                         if (TBNormal[i].Kelvin != null)
-                            Value++;
+                            Anzahl++;
                     }
                     else
                     {
                         if (TBNormal[i].Value != null)
-                            Value++;
+                            Anzahl++;
                     }
                 }
 
                 // With six fields, 5 given means exactly one is empty, and the else-if chain below
                 // finds it.
-                if (Value < 5)
+                if (Anzahl < 5)
                 {
                     MessageBox.Show("Es müssen 5 Werte gegeben sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else if (Value == 6)
+                else if (Anzahl == 6)
                 {
                     MessageBox.Show("Es muss ein Wert gesucht sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -555,19 +553,16 @@ namespace Berechnungen.Zustandsänderung
                     }
                     else
                     {
-                        // The box labelled T1 is read into local T2, and the box labelled T2 into
-                        // local T1. Every formula in this group and both temperature outputs use
-                        // the same pairing, so the results follow p1·V1/T1 = p2·V2/T2 for the
-                        // labelled fields.
+                        // Every formula in this group follows p1·V1/T1 = p2·V2/T2.
                         V1 = TBNormal[1].Value.GetValueOrDefault();
-                        T2 = TBNormal[2].Kelvin.GetValueOrDefault();
+                        T1 = TBNormal[2].Kelvin.GetValueOrDefault();
                         p2 = TBNormal[3].Value.GetValueOrDefault();
                         V2 = TBNormal[4].Value.GetValueOrDefault();
-                        T1 = TBNormal[5].Kelvin.GetValueOrDefault();
+                        T2 = TBNormal[5].Kelvin.GetValueOrDefault();
 
                         // Example: p2 = 2, V2 = 3, field T1 = 300 K, field T2 = 600 K, V1 = 1
                         // gives 2·3·300 / (600·1) = 3.
-                        p1 = p2 * V2 * T2 / (T1 * V1);
+                        p1 = p2 * V2 * T1 / (T2 * V1);
                         // Math.Round with no mode rounds halves to the even digit, so 2.5 with 0
                         // decimals gives 2. Convert.ToString formats with the current culture, so
                         // the decimal separator follows the system settings.
@@ -587,12 +582,12 @@ namespace Berechnungen.Zustandsänderung
                     else
                     {
                         p1 = TBNormal[0].Value.GetValueOrDefault();
-                        T2 = TBNormal[2].Kelvin.GetValueOrDefault();
+                        T1 = TBNormal[2].Kelvin.GetValueOrDefault();
                         p2 = TBNormal[3].Value.GetValueOrDefault();
                         V2 = TBNormal[4].Value.GetValueOrDefault();
-                        T1 = TBNormal[5].Kelvin.GetValueOrDefault();
+                        T2 = TBNormal[5].Kelvin.GetValueOrDefault();
 
-                        V1 = p2 * V2 * T2 / (T1 * p1);
+                        V1 = p2 * V2 * T1 / (T2 * p1);
                         LAusgabe.Text = "V1 = " + Convert.ToString(Math.Round(V1, Nachkom)) + " " + TBNormal[4].Einheit;
                     }
                 }
@@ -619,12 +614,11 @@ namespace Berechnungen.Zustandsänderung
                         V1 = TBNormal[1].Value.GetValueOrDefault();
                         p2 = TBNormal[3].Value.GetValueOrDefault();
                         V2 = TBNormal[4].Value.GetValueOrDefault();
-                        T1 = TBNormal[5].Kelvin.GetValueOrDefault();
+                        T2 = TBNormal[5].Kelvin.GetValueOrDefault();
 
-                        T2 = p1 * T1 * V1 / (p2 * V2);
-                        // Local T2 holds the value for the field labelled T1, so that is what is
-                        // printed as T1, always in K.
-                        LAusgabe.Text = "T1 = " + Convert.ToString(Math.Round(T2, Nachkom)) + " K";
+                        T1 = p1 * T2 * V1 / (p2 * V2);
+                        // Temperatures are always printed in K.
+                        LAusgabe.Text = "T1 = " + Convert.ToString(Math.Round(T1, Nachkom)) + " K";
                     }
                 }
                 else if (TBNormal[3].Value == null)
@@ -641,11 +635,11 @@ namespace Berechnungen.Zustandsänderung
                     {
                         p1 = TBNormal[0].Value.GetValueOrDefault();
                         V1 = TBNormal[1].Value.GetValueOrDefault();
-                        T2 = TBNormal[2].Kelvin.GetValueOrDefault();
+                        T1 = TBNormal[2].Kelvin.GetValueOrDefault();
                         V2 = TBNormal[4].Value.GetValueOrDefault();
-                        T1 = TBNormal[5].Kelvin.GetValueOrDefault();
+                        T2 = TBNormal[5].Kelvin.GetValueOrDefault();
 
-                        p2 = p1 * V1 * T1 / (T2 * V2);
+                        p2 = p1 * V1 * T2 / (T1 * V2);
                         // The result takes the unit of p1, the only pressure given.
                         LAusgabe.Text = "p2 = " + Convert.ToString(Math.Round(p2, Nachkom)) + " " + TBNormal[0].Einheit;
                     }
@@ -664,11 +658,11 @@ namespace Berechnungen.Zustandsänderung
                     {
                         p1 = TBNormal[0].Value.GetValueOrDefault();
                         V1 = TBNormal[1].Value.GetValueOrDefault();
-                        T2 = TBNormal[2].Kelvin.GetValueOrDefault();
+                        T1 = TBNormal[2].Kelvin.GetValueOrDefault();
                         p2 = TBNormal[3].Value.GetValueOrDefault();
-                        T1 = TBNormal[5].Kelvin.GetValueOrDefault();
+                        T2 = TBNormal[5].Kelvin.GetValueOrDefault();
 
-                        V2 = p1 * V1 * T1 / (T2 * p2);
+                        V2 = p1 * V1 * T2 / (T1 * p2);
                         LAusgabe.Text = "V2 = " + Convert.ToString(Math.Round(V2, Nachkom)) + " " + TBNormal[1].Einheit;
                     }
                 }
@@ -690,12 +684,12 @@ namespace Berechnungen.Zustandsänderung
                     {
                         p1 = TBNormal[0].Value.GetValueOrDefault();
                         V1 = TBNormal[1].Value.GetValueOrDefault();
-                        T2 = TBNormal[2].Kelvin.GetValueOrDefault();
+                        T1 = TBNormal[2].Kelvin.GetValueOrDefault();
                         p2 = TBNormal[3].Value.GetValueOrDefault();
                         V2 = TBNormal[4].Value.GetValueOrDefault();
 
-                        T1 = p2 * T2 * V2 / (p1 * V1);
-                        LAusgabe.Text = "T2 = " + Convert.ToString(Math.Round(T1, Nachkom)) + " K";
+                        T2 = p2 * T1 * V2 / (p1 * V1);
+                        LAusgabe.Text = "T2 = " + Convert.ToString(Math.Round(T2, Nachkom)) + " K";
                     }
                 }
                 else
@@ -710,21 +704,21 @@ namespace Berechnungen.Zustandsänderung
                     if (i == 1 || i == 3)
                     {
                         if (TBIsobar[i].Kelvin != null)
-                            Value++;
+                            Anzahl++;
                     }
                     else
                     {
                         if (TBIsobar[i].Value != null)
-                            Value++;
+                            Anzahl++;
                     }
                 }
 
                 // With four fields, 3 given means exactly one is empty.
-                if (Value < 3)
+                if (Anzahl < 3)
                 {
                     MessageBox.Show("Es müssen 3 Werte gegeben sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else if (Value == 4)
+                else if (Anzahl == 4)
                 {
                     MessageBox.Show("Es muss ein Wert gesucht sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -738,13 +732,13 @@ namespace Berechnungen.Zustandsänderung
                     }
                     else
                     {
-                        T2 = TBIsobar[1].Kelvin.GetValueOrDefault();
+                        T1 = TBIsobar[1].Kelvin.GetValueOrDefault();
                         V2 = TBIsobar[2].Value.GetValueOrDefault();
-                        T1 = TBIsobar[3].Kelvin.GetValueOrDefault();
+                        T2 = TBIsobar[3].Kelvin.GetValueOrDefault();
 
-                        // Example: V2 = 2, field T1 = 300 K (local T2), field T2 = 600 K (local
-                        // T1) gives 2·300 / 600 = 1.
-                        V1 = V2 * T2 / T1;
+                        // Example: V2 = 2, field T1 = 300 K, field T2 = 600 K gives 2·300 / 600 =
+                        // 1.
+                        V1 = V2 * T1 / T2;
                         LAusgabe.Text = "V1 = " + Convert.ToString(Math.Round(V1, Nachkom)) + " " + TBIsobar[2].Einheit;
                     }
                 }
@@ -763,10 +757,10 @@ namespace Berechnungen.Zustandsänderung
                     {
                         V1 = TBIsobar[0].Value.GetValueOrDefault();
                         V2 = TBIsobar[2].Value.GetValueOrDefault();
-                        T1 = TBIsobar[3].Kelvin.GetValueOrDefault();
+                        T2 = TBIsobar[3].Kelvin.GetValueOrDefault();
 
-                        T2 = T1 * V1 / V2;
-                        LAusgabe.Text = "T1 = " + Convert.ToString(Math.Round(T2, Nachkom)) + " K";
+                        T1 = T2 * V1 / V2;
+                        LAusgabe.Text = "T1 = " + Convert.ToString(Math.Round(T1, Nachkom)) + " K";
                     }
                 }
                 else if (TBIsobar[2].Value == null)
@@ -778,12 +772,12 @@ namespace Berechnungen.Zustandsänderung
                     else
                     {
                         V1 = TBIsobar[0].Value.GetValueOrDefault();
-                        T2 = TBIsobar[1].Kelvin.GetValueOrDefault();
-                        T1 = TBIsobar[3].Kelvin.GetValueOrDefault();
+                        T1 = TBIsobar[1].Kelvin.GetValueOrDefault();
+                        T2 = TBIsobar[3].Kelvin.GetValueOrDefault();
 
                         // Example: V1 = 1, field T1 = 300 K, field T2 = 600 K gives 1·600 / 300 =
                         // 2, in V1's unit.
-                        V2 = V1 * T1 / T2;
+                        V2 = V1 * T2 / T1;
                         LAusgabe.Text = "V2 = " + Convert.ToString(Math.Round(V2, Nachkom)) + " " + TBIsobar[0].Einheit;
                     }
                 }
@@ -800,11 +794,11 @@ namespace Berechnungen.Zustandsänderung
                     else
                     {
                         V1 = TBIsobar[0].Value.GetValueOrDefault();
-                        T2 = TBIsobar[1].Kelvin.GetValueOrDefault();
+                        T1 = TBIsobar[1].Kelvin.GetValueOrDefault();
                         V2 = TBIsobar[2].Value.GetValueOrDefault();
 
-                        T1 = V2 * T2 / V1;
-                        LAusgabe.Text = "T2 = " + Convert.ToString(Math.Round(T1, Nachkom)) + " K";
+                        T2 = V2 * T1 / V1;
+                        LAusgabe.Text = "T2 = " + Convert.ToString(Math.Round(T2, Nachkom)) + " K";
                     }
                 }
                 else
@@ -819,20 +813,20 @@ namespace Berechnungen.Zustandsänderung
                     if (i == 1 || i == 3)
                     {
                         if (TBIsochor[i].Kelvin != null)
-                            Value++;
+                            Anzahl++;
                     }
                     else
                     {
                         if (TBIsochor[i].Value != null)
-                            Value++;
+                            Anzahl++;
                     }
                 }
 
-                if (Value < 3)
+                if (Anzahl < 3)
                 {
                     MessageBox.Show("Es müssen 3 Werte gegeben sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else if (Value == 4)
+                else if (Anzahl == 4)
                 {
                     MessageBox.Show("Es muss ein Wert gesucht sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -846,13 +840,13 @@ namespace Berechnungen.Zustandsänderung
                     }
                     else
                     {
-                        T2 = TBIsochor[1].Kelvin.GetValueOrDefault();
+                        T1 = TBIsochor[1].Kelvin.GetValueOrDefault();
                         p2 = TBIsochor[2].Value.GetValueOrDefault();
-                        T1 = TBIsochor[3].Kelvin.GetValueOrDefault();
+                        T2 = TBIsochor[3].Kelvin.GetValueOrDefault();
 
-                        // Example: p2 = 4, field T1 = 400 K (local T2), field T2 = 200 K (local
-                        // T1) gives 4·400 / 200 = 8.
-                        p1 = p2 * T2 / T1;
+                        // Example: p2 = 4, field T1 = 400 K, field T2 = 200 K gives 4·400 / 200 =
+                        // 8.
+                        p1 = p2 * T1 / T2;
                         LAusgabe.Text = "p1 = " + Convert.ToString(Math.Round(p1, Nachkom)) + " " + TBIsochor[2].Einheit;
                     }
                 }
@@ -871,10 +865,10 @@ namespace Berechnungen.Zustandsänderung
                     {
                         p1 = TBIsochor[0].Value.GetValueOrDefault();
                         p2 = TBIsochor[2].Value.GetValueOrDefault();
-                        T1 = TBIsochor[3].Kelvin.GetValueOrDefault();
+                        T2 = TBIsochor[3].Kelvin.GetValueOrDefault();
 
-                        T2 = T1 * p1 / p2;
-                        LAusgabe.Text = "T1 = " + Convert.ToString(Math.Round(T2, Nachkom)) + " K";
+                        T1 = T2 * p1 / p2;
+                        LAusgabe.Text = "T1 = " + Convert.ToString(Math.Round(T1, Nachkom)) + " K";
                     }
                 }
                 else if (TBIsochor[2].Value == null)
@@ -886,10 +880,10 @@ namespace Berechnungen.Zustandsänderung
                     else
                     {
                         p1 = TBIsochor[0].Value.GetValueOrDefault();
-                        T2 = TBIsochor[1].Kelvin.GetValueOrDefault();
-                        T1 = TBIsochor[3].Kelvin.GetValueOrDefault();
+                        T1 = TBIsochor[1].Kelvin.GetValueOrDefault();
+                        T2 = TBIsochor[3].Kelvin.GetValueOrDefault();
 
-                        p2 = p1 * T1 / T2;
+                        p2 = p1 * T2 / T1;
                         LAusgabe.Text = "p2 = " + Convert.ToString(Math.Round(p2, Nachkom)) + " " + TBIsochor[0].Einheit;
                     }
                 }
@@ -906,11 +900,11 @@ namespace Berechnungen.Zustandsänderung
                     else
                     {
                         p1 = TBIsochor[0].Value.GetValueOrDefault();
-                        T2 = TBIsochor[1].Kelvin.GetValueOrDefault();
+                        T1 = TBIsochor[1].Kelvin.GetValueOrDefault();
                         p2 = TBIsochor[2].Value.GetValueOrDefault();
 
-                        T1 = p2 * T2 / p1;
-                        LAusgabe.Text = "T2 = " + Convert.ToString(Math.Round(T1, Nachkom)) + " K";
+                        T2 = p2 * T1 / p1;
+                        LAusgabe.Text = "T2 = " + Convert.ToString(Math.Round(T2, Nachkom)) + " K";
                     }
                 }
                 else
@@ -924,14 +918,14 @@ namespace Berechnungen.Zustandsänderung
                 for (int i = 0; i < TBIsotherm.Length; i++)
                 {
                     if (TBIsotherm[i].Value != null)
-                        Value++;
+                        Anzahl++;
                 }
 
-                if (Value < 3)
+                if (Anzahl < 3)
                 {
                     MessageBox.Show("Es müssen 3 Werte gegeben sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else if (Value == 4)
+                else if (Anzahl == 4)
                 {
                     MessageBox.Show("Es muss ein Wert gesucht sein!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -1037,7 +1031,7 @@ namespace Berechnungen.Zustandsänderung
 
             // The loop does not stop early. One negative value is enough to make the result true.
             for (int i = 0; i < Zahl.Length; i++)
-                bKleiner0 |= Zahl[i] < 0 ? true : false;
+                bKleiner0 |= Zahl[i] < 0;
 
             return bKleiner0;
         }
