@@ -228,29 +228,27 @@ namespace Berechnungen.Nernst
                 case 0: //Halbzelle
                     double dE;
                     double dc;
-                    int iz1;
+                    int iz;
                     dE = TBHalbzelle[1].Value.GetValueOrDefault();
                     dc = TBHalbzelle[3].Value.GetValueOrDefault();
                     // Convert.ToInt32 rounds a fractional z to the nearest integer, with halves
                     // going to the even one. So z = 0.4 becomes 0 and is rejected, and z = 2.5
                     // becomes 2.
-                    iz1 = Convert.ToInt32(TBHalbzelle[2].Value.GetValueOrDefault());
+                    iz = Convert.ToInt32(TBHalbzelle[2].Value.GetValueOrDefault());
                     // An empty field yields 0 through GetValueOrDefault, so a missing z or c is
                     // rejected here. An empty E0 is taken as 0 V without a message. The check must
                     // come before the formula: z = 0 would divide by zero, and c <= 0 makes
                     // Math.Log10 return -Infinity or NaN.
-                    if (iz1 <= 0 || dc <= 0)
+                    if (iz <= 0 || dc <= 0)
                     {
                         MessageBox.Show("Bitte nur positive Werte eingeben!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    double dur=0;
-                    
                     // Nernst equation at 25 °C with 0.059 V as RT·ln10/F rounded. Example: E0 =
                     // 0.34 V, z = 2, c = 0.01 mol/l gives log10(c) = -2, so E = 0.34 + 0.0295 ·
                     // (-2) = 0.281 V.
-                    dur = dE + 0.059 / iz1 * Math.Log10(dc);
-                    LE.Text = "E = " + Convert.ToString(Math.Round(dur, iDez)) + " V";
+                    double dErgebnis = dE + 0.059 / iz * Math.Log10(dc);
+                    LE.Text = "E = " + Convert.ToString(Math.Round(dErgebnis, iDez)) + " V";
                     break;
                 case 1: //galvanisches Element
 
@@ -258,39 +256,37 @@ namespace Berechnungen.Nernst
                     double dE2;
                     double dc1;
                     double dc2;
+                    int iz1;
                     int iz2;
-                    int iz3;
                     dE1 = TBHalbzelle1[1].Value.GetValueOrDefault();
                     dE2 = TBHalbzelle2[1].Value.GetValueOrDefault();
                     dc1 = TBHalbzelle1[3].Value.GetValueOrDefault();
                     dc2 = TBHalbzelle2[3].Value.GetValueOrDefault();
-                    iz2 = Convert.ToInt32(TBHalbzelle1[2].Value.GetValueOrDefault());
-                    iz3 = Convert.ToInt32(TBHalbzelle2[2].Value.GetValueOrDefault());
-                    if (iz2 <= 0 || dc1 <= 0 || iz3 <= 0 || dc2 <= 0)
+                    iz1 = Convert.ToInt32(TBHalbzelle1[2].Value.GetValueOrDefault());
+                    iz2 = Convert.ToInt32(TBHalbzelle2[2].Value.GetValueOrDefault());
+                    if (iz1 <= 0 || dc1 <= 0 || iz2 <= 0 || dc2 <= 0)
                     {
                         MessageBox.Show("Bitte nur positive Werte eingeben!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
 
-                    string sAnode1;
-                    string sKathode1;
-                    int iLadungK;
-                    int iLadungA;
+                    string sElement1;
+                    string sElement2;
+                    int iLadung2;
+                    int iLadung1;
 
-                    // Half-cell 1 feeds the sAnode1 and iLadungA values, and half-cell 2 feeds
-                    // sKathode1 and iLadungK. Which one ends up as anode is decided later by
-                    // comparing E0.
-                    sAnode1 = PSE.Formel.Element(TBHalbzelle1[0].Text);
-                    sKathode1 = PSE.Formel.Element(TBHalbzelle2[0].Text);
-                    iLadungA = PSE.Formel.Ladung(TBHalbzelle1[0].Text);
-                    iLadungK = PSE.Formel.Ladung(TBHalbzelle2[0].Text);
+                    // Which half-cell ends up as anode is decided later by comparing E0.
+                    sElement1 = PSE.Formel.Element(TBHalbzelle1[0].Text);
+                    sElement2 = PSE.Formel.Element(TBHalbzelle2[0].Text);
+                    iLadung1 = PSE.Formel.Ladung(TBHalbzelle1[0].Text);
+                    iLadung2 = PSE.Formel.Ladung(TBHalbzelle2[0].Text);
 
                     double dE11;
                     double dE22;
                     double dDelta;
 
-                    dE11 = dE1 + 0.059 / iz2 * Math.Log10(dc1);
-                    dE22 = dE2 + 0.059 / iz3 * Math.Log10(dc2);
+                    dE11 = dE1 + 0.059 / iz1 * Math.Log10(dc1);
+                    dE22 = dE2 + 0.059 / iz2 * Math.Log10(dc2);
 
                     // The comparison uses the entered standard potentials, not the
                     // concentration-corrected ones. The half-cell with the larger E0 becomes the
@@ -304,12 +300,12 @@ namespace Berechnungen.Nernst
                         // The charge suffix is chosen by the sign of the element's charge plus z,
                         // and its number is the size of that sum. A sum of zero shows the bare
                         // element symbol.
-                        if (iLadungA + iz2 > 0) {
-                            LKathodeIon.Text =sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "+}");
-                        } else if (iLadungA + iz2 < 0) {
-                            LKathodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "-}");
+                        if (iLadung1 + iz1 > 0) {
+                            LKathodeIon.Text =sElement1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung1 + iz1)) + "+}");
+                        } else if (iLadung1 + iz1 < 0) {
+                            LKathodeIon.Text = sElement1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung1 + iz1)) + "-}");
                         } else {
-                            LKathodeIon.Text = sAnode1;
+                            LKathodeIon.Text = sElement1;
                         }
                         LKathodeC.Text = "c = " + TBHalbzelle1[3].Text;
 
@@ -319,12 +315,12 @@ namespace Berechnungen.Nernst
                         //E1
                         LE1.Text = "E1(ox) = " + Convert.ToString(Math.Round(dE22, iDez)) + " V";
                         LAnodeElement.Text = TBHalbzelle2[0].Text;
-                        if (iLadungK + iz3 > 0) {
-                            LAnodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "+}");
-                        } else if (iLadungK + iz3 < 0) {
-                            LAnodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "-}");
+                        if (iLadung2 + iz2 > 0) {
+                            LAnodeIon.Text = sElement2 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung2 + iz2)) + "+}");
+                        } else if (iLadung2 + iz2 < 0) {
+                            LAnodeIon.Text = sElement2 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung2 + iz2)) + "-}");
                         } else {
-                            LAnodeIon.Text = sKathode1;
+                            LAnodeIon.Text = sElement2;
                         }
                         LAnodeC.Text = "c = " + TBHalbzelle2[3].Text;
 
@@ -337,12 +333,12 @@ namespace Berechnungen.Nernst
                         //E2
                         LE2.Text = "E2(red) = " + Convert.ToString(Math.Round(dE22, iDez)) + " V";
                         LKathodeElement.Text = TBHalbzelle2[0].Text;
-                        if (iLadungK + iz3 > 0) {
-                            LKathodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "+}");
-                        } else if (iLadungK + iz3 < 0) {
-                            LKathodeIon.Text = sKathode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungK + iz3)) + "-}");
+                        if (iLadung2 + iz2 > 0) {
+                            LKathodeIon.Text = sElement2 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung2 + iz2)) + "+}");
+                        } else if (iLadung2 + iz2 < 0) {
+                            LKathodeIon.Text = sElement2 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung2 + iz2)) + "-}");
                         } else {
-                            LKathodeIon.Text = sKathode1;
+                            LKathodeIon.Text = sElement2;
                         }
                         LKathodeC.Text = "c = " + TBHalbzelle2[3].Text;
 
@@ -353,12 +349,12 @@ namespace Berechnungen.Nernst
 
                         LE1.Text = "E1(ox) = " + Convert.ToString(Math.Round(dE11, iDez)) + " V";
                         LAnodeElement.Text = TBHalbzelle1[0].Text;
-                        if (iLadungA + iz2 > 0) {
-                            LAnodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "+}");
-                        } else if (iLadungA + iz2 < 0) {
-                            LAnodeIon.Text = sAnode1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadungA + iz2)) + "-}");
+                        if (iLadung1 + iz1 > 0) {
+                            LAnodeIon.Text = sElement1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung1 + iz1)) + "+}");
+                        } else if (iLadung1 + iz1 < 0) {
+                            LAnodeIon.Text = sElement1 + Formel.Encode("{" + Convert.ToString(Math.Abs(iLadung1 + iz1)) + "-}");
                         } else {
-                            LAnodeIon.Text = sAnode1;
+                            LAnodeIon.Text = sElement1;
                         }
                         LAnodeC.Text = "c = " + TBHalbzelle1[3].Text;
 
