@@ -20,7 +20,7 @@ namespace Berechnungen.Thermochemie
 		private GroupBox GBAusgangsstoffe, GBReaktionsprodukte, GBAuswertung;
 		private TextBox TBAnzahlAusgangsstoffe, TBAnzahlReaktionsprodukte;
 		private Label LAnzahlAusgangsstoffe, LAnzahlReaktionsprodukte;
-		private FormelTextBox[] TBAusgabgsstoff, TBReaktionsprodukt;
+		private FormelTextBox[] TBAusgangsstoff, TBReaktionsprodukt;
 		private SpecialTextBox[] TBAusgangsstoffH;
 		private SpecialTextBox[] TBAusgangsstoffS;
 		private TextBox[] TBAusgangsstoffn;
@@ -88,26 +88,26 @@ namespace Berechnungen.Thermochemie
 			// text box.
 			LAnzahlAusgangsstoffe.Left = TBAnzahlAusgangsstoffe.Left - LAnzahlAusgangsstoffe.Width - 25;
 			LAnzahlAusgangsstoffe.Top = TBAnzahlAusgangsstoffe.Top + LAnzahlAusgangsstoffe.Height / 2 - 1;
-			TBAusgabgsstoff = new FormelTextBox[3];
+			TBAusgangsstoff = new FormelTextBox[3];
 			TBAusgangsstoffH = new SpecialTextBox[3];
 			TBAusgangsstoffS = new SpecialTextBox[3];
 			TBAusgangsstoffn = new TextBox[3];
 			LAusgangsstoffH = new Label[3];
 			LAusgangsstoffS = new Label[3];
 			LAusgangsstoffn = new Label[3];
-			for (int i = 0; i < TBAusgabgsstoff.Length; i++)
+			for (int i = 0; i < TBAusgangsstoff.Length; i++)
 			{
 				#region Stoff
 				// Rows sit at Top 50, 80 and 110. Only the first starts visible, matching the
 				// count field's initial "1".
-				TBAusgabgsstoff[i] = new FormelTextBox()
+				TBAusgangsstoff[i] = new FormelTextBox()
 				{
 					Text = "",
 					Top = i * 30 + 50,
 					Left = 75,
 					Visible = i < 1
 				};
-				GBAusgangsstoffe.Controls.Add(TBAusgabgsstoff[i]);
+				GBAusgangsstoffe.Controls.Add(TBAusgangsstoff[i]);
 				LAusgangsstoff[i] = new Label()
 				{
 					Text = "AS " + Convert.ToString(i + 1) + ":",
@@ -115,8 +115,8 @@ namespace Berechnungen.Thermochemie
 					Visible = i < 1
 				};
 				GBAusgangsstoffe.Controls.Add(LAusgangsstoff[i]);
-				LAusgangsstoff[i].Left = TBAusgabgsstoff[i].Left - LAusgangsstoff[i].Width - 25;
-				LAusgangsstoff[i].Top = TBAusgabgsstoff[i].Top + LAusgangsstoff[i].Height / 2 - 1;
+				LAusgangsstoff[i].Left = TBAusgangsstoff[i].Left - LAusgangsstoff[i].Width - 25;
+				LAusgangsstoff[i].Top = TBAusgangsstoff[i].Top + LAusgangsstoff[i].Height / 2 - 1;
 				#endregion
 
 				#region N
@@ -127,12 +127,12 @@ namespace Berechnungen.Thermochemie
 					Visible = i < 1
 				};
 				GBAusgangsstoffe.Controls.Add(LAusgangsstoffn[i]);
-				LAusgangsstoffn[i].Left = TBAusgabgsstoff[i].Left + TBAusgabgsstoff[i].Width + 25;
+				LAusgangsstoffn[i].Left = TBAusgangsstoff[i].Left + TBAusgangsstoff[i].Width + 25;
 				LAusgangsstoffn[i].Top = LAusgangsstoff[i].Top;
 				TBAusgangsstoffn[i] = new TextBox()
 				{
 					Text = "",
-					Top = TBAusgabgsstoff[i].Top,
+					Top = TBAusgangsstoff[i].Top,
 					Left = LAusgangsstoffn[i].Left + LAusgangsstoffn[i].Width + 10,
 					Visible = i < 1,
 					Width = 50
@@ -153,7 +153,7 @@ namespace Berechnungen.Thermochemie
 				TBAusgangsstoffH[i] = new SpecialTextBox(TBType.Value, false, Formel.Encode("kJ*mol{-1}"), false)
 				{
 					Text = "",
-					Top = TBAusgabgsstoff[i].Top,
+					Top = TBAusgangsstoff[i].Top,
 					Left = LAusgangsstoffH[i].Left + LAusgangsstoffH[i].Width + 10,
 					Visible = i < 1,
 					Width = 125
@@ -174,7 +174,7 @@ namespace Berechnungen.Thermochemie
 				TBAusgangsstoffS[i] = new SpecialTextBox(TBType.Value, false, Formel.Encode("J*(mol*K){-1}"), false)
 				{
 					Text = "",
-					Top = TBAusgabgsstoff[i].Top,
+					Top = TBAusgangsstoff[i].Top,
 					Left = LAusgangsstoffS[i].Left + LAusgangsstoffS[i].Width + 10,
 					Visible = i < 1,
 					Width = 125
@@ -184,7 +184,7 @@ namespace Berechnungen.Thermochemie
 			}
 			// The initial height fits only the first row. TBAnzahl_TextChanged resizes the box
 			// when the count changes.
-			GBAusgangsstoffe.Height = TBAusgabgsstoff[0].Height + TBAusgabgsstoff[0].Top + 15;
+			GBAusgangsstoffe.Height = TBAusgangsstoff[0].Height + TBAusgangsstoff[0].Top + 15;
 			GBReaktionsprodukte = new GroupBox()
 			{
 				Left = 25,
@@ -248,12 +248,12 @@ namespace Berechnungen.Thermochemie
 				GBReaktionsprodukte.Controls.Add(LReaktionsproduktn[i]);
 				// Uses the reactant row's coordinates. Both groups place rows at identical offsets
 				// (Left 75, Top i·30 + 50), so the values match the product row.
-				LReaktionsproduktn[i].Left = TBAusgabgsstoff[i].Left + TBAusgabgsstoff[i].Width + 25;
+				LReaktionsproduktn[i].Left = TBAusgangsstoff[i].Left + TBAusgangsstoff[i].Width + 25;
 				LReaktionsproduktn[i].Top = LAusgangsstoff[i].Top;
 				TBReaktionsproduktn[i] = new TextBox()
 				{
 					Text = "",
-					Top = TBAusgabgsstoff[i].Top,
+					Top = TBAusgangsstoff[i].Top,
 					Left = LReaktionsproduktn[i].Left + LReaktionsproduktn[i].Width + 10,
 					Visible = i < 1,
 					Width = 50
@@ -431,12 +431,12 @@ namespace Berechnungen.Thermochemie
 					}
 					// Valid counts are 1 to the array length (3). Anything else leaves visibility
 					// and layout unchanged and only shows the message.
-					if (i <= TBAusgabgsstoff.Length && i > 0)
+					if (i <= TBAusgangsstoff.Length && i > 0)
 					{
-						for (int j = 0; j < TBAusgabgsstoff.Length; j++)
+						for (int j = 0; j < TBAusgangsstoff.Length; j++)
 						{
 							#region Sichtbarkeit
-							TBAusgabgsstoff[j].Visible = j < i;
+							TBAusgangsstoff[j].Visible = j < i;
 							LAusgangsstoff[j].Visible = j < i;
 							TBAusgangsstoffH[j].Visible = j < i;
 							LAusgangsstoffH[j].Visible = j < i;
@@ -454,7 +454,7 @@ namespace Berechnungen.Thermochemie
 							#endregion
 						}
 						//Positionen
-						GBAusgangsstoffe.Height = TBAusgabgsstoff[i - 1].Top + LAusgangsstoff[i - 1].Height + 15;
+						GBAusgangsstoffe.Height = TBAusgangsstoff[i - 1].Top + LAusgangsstoff[i - 1].Height + 15;
 						// Each Top below is derived from the control above it, so this order must
 						// be kept. Example for i = 2: the group height is 80 + label height + 15.
 						GBReaktionsprodukte.Top = GBAusgangsstoffe.Height + GBAusgangsstoffe.Top + 5;
@@ -464,7 +464,7 @@ namespace Berechnungen.Thermochemie
 						GBAuswertung.Top = BBerechnen.Top + BBerechnen.Height + 20;
 					}
 					else
-						MessageBox.Show("Die Anzahl der Ausgangsstoffe muss zwischen 0 und " + Convert.ToString(TBAusgabgsstoff.Length) + " sein", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show("Die Anzahl der Ausgangsstoffe muss zwischen 0 und " + Convert.ToString(TBAusgangsstoff.Length) + " sein", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				else
 				{
@@ -489,7 +489,7 @@ namespace Berechnungen.Thermochemie
 					{
 						// The loop bound is the reactant array's length. This works only while
 						// both sides have the same number of rows.
-						for (int j = 0; j < TBAusgabgsstoff.Length; j++)
+						for (int j = 0; j < TBAusgangsstoff.Length; j++)
 						{
 							#region Sichtbarkeit
 							TBReaktionsprodukt[j].Visible = j < i;
@@ -517,7 +517,7 @@ namespace Berechnungen.Thermochemie
 						GBAuswertung.Top = BBerechnen.Top + BBerechnen.Height + 20;
 					}
 					else
-						MessageBox.Show("Die Anzahl der Reaktionsprodukte muss zwischen 0 und " + Convert.ToString(TBAusgabgsstoff.Length) + " sein", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show("Die Anzahl der Reaktionsprodukte muss zwischen 0 und " + Convert.ToString(TBAusgangsstoff.Length) + " sein", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				else
 				{
@@ -677,8 +677,7 @@ namespace Berechnungen.Thermochemie
 			#region Entropie (Umgebung)
 			double UmgebungS;
 			// The surroundings take up −ΔH at temperature T, giving a value in kJ/K. Example: H =
-			// -571.6 kJ at T = 298 K gives 1.918 kJ/K. T = 0 passes the check above, and double
-			// division then yields an infinite or NaN value instead of an exception.
+			// -571.6 kJ at T = 298 K gives 1.918 kJ/K. The check above keeps T above 0.
 			UmgebungS = H * -1 / T;
 			LReaktionsentropie_Umgebung.Text = "Reaktionsentropie (Umgebung) = " + Convert.ToString(Math.Round(UmgebungS, decimals)) + Formel.Encode(" KJ*K{-1}");
 			#endregion

@@ -340,7 +340,7 @@ namespace Berechnungen.pH_Wert
 					return;
 				}
 				// α·c is the dissociated concentration whose negative logarithm is the result.
-				pH = -System.Math.Log10(TBDisso.Wert * (double)dValue);
+				pH = -System.Math.Log10(TBDisso.Wert * dValue);
 			}
 			else if (RBProtolysekonstante.Checked)
 			{
