@@ -88,7 +88,7 @@ namespace Lernhilfe_Chemie_V4
             this.TBZustandsänderung_Nachkomma.Name = "TBZustandsänderung_Nachkomma";
             this.TBZustandsänderung_Nachkomma.Size = new System.Drawing.Size(51, 20);
             this.TBZustandsänderung_Nachkomma.TabIndex = 1;
-            this.TBZustandsänderung_Nachkomma.Leave += new System.EventHandler(this.textBox1_Leave);
+            this.TBZustandsänderung_Nachkomma.Leave += new System.EventHandler(this.TBZustandsänderung_Nachkomma_Leave);
             // 
             // TBTermochemie_Nachkomma
             // 
@@ -96,7 +96,7 @@ namespace Lernhilfe_Chemie_V4
             this.TBTermochemie_Nachkomma.Name = "TBTermochemie_Nachkomma";
             this.TBTermochemie_Nachkomma.Size = new System.Drawing.Size(51, 20);
             this.TBTermochemie_Nachkomma.TabIndex = 3;
-            this.TBTermochemie_Nachkomma.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+            this.TBTermochemie_Nachkomma.TextChanged += new System.EventHandler(this.TBTermochemie_Nachkomma_TextChanged);
             this.TBTermochemie_Nachkomma.Leave += new System.EventHandler(this.TBTermochemie_Nachkomma_Leave);
             // 
             // label2

@@ -6,11 +6,9 @@ namespace Lernhilfe_Chemie_V4
 {
     public partial class Optionen : Form
     {
-        Control cthis;
         public Optionen()
         {
             InitializeComponent();
-            cthis = this;
         }
 
         private void Optionen_Load(object sender, EventArgs e)
@@ -83,7 +81,7 @@ namespace Lernhilfe_Chemie_V4
 
         }
 
-        private void textBox2_TextChanged(object sender, EventArgs e)
+        private void TBTermochemie_Nachkomma_TextChanged(object sender, EventArgs e)
         {
 
         }
@@ -122,10 +120,9 @@ namespace Lernhilfe_Chemie_V4
             }
         }
 
-        private void textBox1_Leave(object sender, EventArgs e)
+        private void TBZustandsänderung_Nachkomma_Leave(object sender, EventArgs e)
         {
-            TextBox TB = (TextBox) sender;
-            Nachkommastellen_Leave(TB);
+            Nachkommastellen_Leave((TextBox)sender);
         }
 
         private void TBTermochemie_Nachkomma_Leave(object sender, EventArgs e)
