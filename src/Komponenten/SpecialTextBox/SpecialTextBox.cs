@@ -253,8 +253,7 @@ namespace Komponenten.SpecialTextBox
         }
         private void FormelTextBox_KeyUp(object sender, KeyEventArgs e)
         {
-            Keys k = e.KeyCode;
-            switch (k)
+            switch (e.KeyCode)
             {
                 case Keys.ControlKey: bControl = false; break;
                 default: break;
