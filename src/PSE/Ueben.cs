@@ -253,7 +253,7 @@ namespace PSE
                 {
                     BBestaetigen = new Button
                     {
-                        Name = "BBenstaetigen",
+                        Name = "BBestaetigen",
                         Text = "OK",
                         Top = TBAntwort.Top + TBAntwort.Height + 75,
                         AutoSize = true
@@ -394,7 +394,7 @@ namespace PSE
 
                     LAntwort[1] = new Label
                     {
-                        Name = "LAntwort_A",
+                        Name = "LAntwort_B",
                         Width = PAntwort[1].ClientSize.Width,
                         Height = PAntwort[1].ClientSize.Height,
                         Left = 0,
@@ -420,7 +420,7 @@ namespace PSE
 
                     LAntwort[2] = new Label
                     {
-                        Name = "LAntwort_A",
+                        Name = "LAntwort_C",
                         Width = PAntwort[2].ClientSize.Width,
                         Height = PAntwort[2].ClientSize.Height,
                         Left = 0,
@@ -446,7 +446,7 @@ namespace PSE
 
                     LAntwort[3] = new Label
                     {
-                        Name = "LAntwort_A",
+                        Name = "LAntwort_D",
                         Width = PAntwort[3].ClientSize.Width,
                         Height = PAntwort[3].ClientSize.Height,
                         Left = 0,
@@ -574,13 +574,11 @@ namespace PSE
 
         private void TBAntwort_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char c = e.KeyChar;
-
-            switch (c)
+            switch (e.KeyChar)
             {
-                // Character 13 is the carriage return sent by Enter. Marking it handled stops the
-                // text box from processing the key any further.
-                case (char)13:
+                // Enter sends a carriage return. Marking it handled stops the text box from
+                // processing the key any further.
+                case (char)Keys.Enter:
                     Ueberpruefen();
                     e.Handled = true;
                     break;
