@@ -60,7 +60,7 @@ namespace PSE
                 this.LBezeichnung.Left = value;
                 // The value label starts where the caption ends. With Left 10 and Width 120, the
                 // value starts at 130, whichever of the two is set last.
-                this.LWert.Left = checked(this.LBezeichnung.Width + value);
+                this.LWert.Left = this.LBezeichnung.Width + value;
             }
         }
 
@@ -90,7 +90,7 @@ namespace PSE
             {
                 this.iWidth = value;
                 this.LBezeichnung.Width = value;
-                this.LWert.Left = checked(value + this.LBezeichnung.Left);
+                this.LWert.Left = value + this.LBezeichnung.Left;
             }
         }
 

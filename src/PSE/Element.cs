@@ -3,7 +3,6 @@ namespace PSE
     using System;
     using System.Collections.Generic;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     internal class Element : Panel
@@ -49,7 +48,7 @@ namespace PSE
                 Left = 0,
                 Top = 0,
                 Height = iHeight / 4,
-                Width = checked(iWidth / 2 - 5),
+                Width = iWidth / 2 - 5,
                 Text = "",
                 Font = new Font("Palatino Linotype", 10f, FontStyle.Bold),
                 TextAlign = ContentAlignment.TopCenter,
@@ -59,9 +58,9 @@ namespace PSE
             this.LOrdnungszahl.Click += new EventHandler(this.Element_Click);
             this.LAtommasse = new Label
             {
-                Left = checked(iWidth / 2 - 5),
+                Left = iWidth / 2 - 5,
                 Top = 0,
-                Width = checked(iWidth / 2 + 5),
+                Width = iWidth / 2 + 5,
                 Height = iHeight / 4,
                 Text = "",
                 TextAlign = ContentAlignment.MiddleRight,
@@ -72,9 +71,9 @@ namespace PSE
             this.LENW = new Label
             {
                 Left = 0,
-                Top = checked(iHeight / 4),
+                Top = iHeight / 4,
                 Height = iHeight / 4,
-                Width = checked(iWidth / 2 - 10),
+                Width = iWidth / 2 - 10,
                 Text = "",
                 TextAlign = ContentAlignment.MiddleLeft,
                 Cursor = Cursors.Hand
@@ -83,9 +82,9 @@ namespace PSE
             this.LENW.Click += new EventHandler(this.Element_Click);
             this.LSymbol = new Label
             {
-                Left = checked(iWidth / 2 - 10),
-                Top = checked(iHeight / 4),
-                Width = checked(iWidth / 2 + 10),
+                Left = iWidth / 2 - 10,
+                Top = iHeight / 4,
+                Width = iWidth / 2 + 10,
                 Height = iHeight / 2,
                 Text = "",
                 Font = new Font("Palatino Linotype", 15f, FontStyle.Bold),
@@ -97,9 +96,9 @@ namespace PSE
             this.LName = new Label
             {
                 Left = -2,
-                Top = unchecked(checked(iHeight / 4) * 3),
+                Top = iHeight / 4 * 3,
                 Height = iHeight / 4,
-                Width = checked(iWidth + 5),
+                Width = iWidth + 5,
                 Text = "",
                 Font = new Font("Palatino Linotype", 9f, FontStyle.Bold),
                 TextAlign = ContentAlignment.MiddleCenter,
@@ -241,58 +240,57 @@ namespace PSE
             set
             {
                 this.sSerie = value;
-                string a = value;
-                if (a == "Nichtmetalle")
+                if (value == "Nichtmetalle")
                 {
                     this.BackColor = Color.Lime;
                     this.cSerie = Color.Lime;
                 }
-                else if (a == "Alkalimetalle")
+                else if (value == "Alkalimetalle")
                 {
                     this.BackColor = Color.Red;
                     this.cSerie = Color.Red;
                 }
-                else if (a == "Erdalkalimetalle")
+                else if (value == "Erdalkalimetalle")
                 {
                     this.BackColor = Color.Orange;
                     this.cSerie = Color.Orange;
                 }
-                else if (a == "Halbmetalle")
+                else if (value == "Halbmetalle")
                 {
                     this.BackColor = Color.Brown;
                     this.cSerie = Color.Brown;
                 }
-                else if (a == "Edelgase")
+                else if (value == "Edelgase")
                 {
                     this.BackColor = Color.SkyBlue;
                     this.cSerie = Color.SkyBlue;
                 }
-                else if (a == "Halogene")
+                else if (value == "Halogene")
                 {
                     this.BackColor = Color.Yellow;
                     this.cSerie = Color.Yellow;
                 }
-                else if (a == "Metalle")
+                else if (value == "Metalle")
                 {
                     this.BackColor = Color.Silver;
                     this.cSerie = Color.Silver;
                 }
-                else if (a == "Übergangsmetalle")
+                else if (value == "Übergangsmetalle")
                 {
                     this.BackColor = Color.LightCyan;
                     this.cSerie = Color.LightCyan;
                 }
-                else if (a == "Lanthanoide")
+                else if (value == "Lanthanoide")
                 {
                     this.BackColor = Color.Purple;
                     this.cSerie = Color.Purple;
                 }
-                else if (a == "Actinoide")
+                else if (value == "Actinoide")
                 {
                     this.BackColor = Color.Magenta;
                     this.cSerie = Color.Magenta;
                 }
-                else if (a == "Unbekannt")
+                else if (value == "Unbekannt")
                 {
                     this.BackColor = Color.White;
                     this.cSerie = Color.White;
@@ -315,77 +313,76 @@ namespace PSE
             set
             {
                 this.sIUPAC = value;
-                string a1 = value;
-                if (a1 == "Alkalimetalle")
+                if (value == "Alkalimetalle")
                 {
                     this.cIUPAC = Color.Red;
                 }
-                else if (a1 == "Erdalkalimetalle")
+                else if (value == "Erdalkalimetalle")
                 {
                     this.cIUPAC = Color.Orange;
                 }
-                else if (a1 == "Edelgase")
+                else if (value == "Edelgase")
                 {
                     this.cIUPAC = Color.SkyBlue;
                 }
-                else if (a1 == "Halogene")
+                else if (value == "Halogene")
                 {
                     this.cIUPAC = Color.Yellow;
                 }
-                else if (a1 == "Borgruppe")
+                else if (value == "Borgruppe")
                 {
                     this.cIUPAC = Color.Green;
                 }
-                else if (a1 == "Kohlenstoffgruppe")
+                else if (value == "Kohlenstoffgruppe")
                 {
                     this.cIUPAC = Color.Brown;
                 }
-                else if (a1 == "Stickstoffgruppe")
+                else if (value == "Stickstoffgruppe")
                 {
                     this.cIUPAC = Color.Magenta;
                 }
-                else if (a1 == "Chalkogene")
+                else if (value == "Chalkogene")
                 {
                     this.cIUPAC = Color.Olive;
                 }
-                else if (a1 == "Scandiumgruppe")
+                else if (value == "Scandiumgruppe")
                 {
                     this.cIUPAC = Color.Lime;
                 }
-                else if (a1 == "Titangruppe")
+                else if (value == "Titangruppe")
                 {
                     this.cIUPAC = Color.Purple;
                 }
-                else if (a1 == "Vanadiumgruppe")
+                else if (value == "Vanadiumgruppe")
                 {
                     this.cIUPAC = Color.Blue;
                 }
-                else if (a1 == "Chromgruppe")
+                else if (value == "Chromgruppe")
                 {
                     this.cIUPAC = Color.Silver;
                 }
-                else if (a1 == "Mangangruppe")
+                else if (value == "Mangangruppe")
                 {
                     this.cIUPAC = Color.SkyBlue;
                 }
-                else if (a1 == "Eisengruppe")
+                else if (value == "Eisengruppe")
                 {
                     this.cIUPAC = Color.LightCyan;
                 }
-                else if (a1 == "Cobaltgruppe")
+                else if (value == "Cobaltgruppe")
                 {
                     this.cIUPAC = Color.Cyan;
                 }
-                else if (a1 == "Nickelgruppe")
+                else if (value == "Nickelgruppe")
                 {
                     this.cIUPAC = Color.LightGreen;
                 }
-                else if (a1 == "Kupfergruppe")
+                else if (value == "Kupfergruppe")
                 {
                     // Opaque like the other group colours; an alpha of 1 left the tile white.
                     this.cIUPAC = Color.FromArgb(143, 78, 53);
                 }
-                else if (a1 == "Zinkgruppe")
+                else if (value == "Zinkgruppe")
                 {
                     this.cIUPAC = Color.OrangeRed;
                 }
@@ -494,9 +491,9 @@ namespace PSE
                     this.LSonst = new Label
                     {
                         Left = 0,
-                        Top = checked(this.Height / 2 - 5),
-                        Height = checked(this.Height / 4),
-                        Width = checked(this.Width / 2),
+                        Top = this.Height / 2 - 5,
+                        Height = this.Height / 4,
+                        Width = this.Width / 2,
                         Text = "*",
                         Font = new Font("Palatino Linotype", 14f, FontStyle.Bold),
                         TextAlign = ContentAlignment.MiddleCenter
@@ -509,9 +506,9 @@ namespace PSE
                     this.LSonst = new Label
                     {
                         Left = 0,
-                        Top = checked(this.Height / 2 - 5),
-                        Height = checked(this.Height / 4),
-                        Width = checked(this.Width / 2),
+                        Top = this.Height / 2 - 5,
+                        Height = this.Height / 4,
+                        Width = this.Width / 2,
                         Text = "**",
                         Font = new Font("Palatino Linotype", 14f, FontStyle.Bold),
                         TextAlign = ContentAlignment.MiddleCenter

@@ -58,19 +58,6 @@ namespace PSE {
         /// </summary>
         public Energieniveauschema(Control owner, DatenPSE Daten) {
             PSEDaten = Daten;
-            int iOrbitalLeft = 150;
-            int iOrbitalB = 20;
-            int iLeft_s = iOrbitalLeft + 2 * iOrbitalB;
-            int iLeft_p = iLeft_s + 4 * iOrbitalB;
-            int iLeft_d = iLeft_p + 6 * iOrbitalB;
-            Color sHintergrund = Color.White;
-            Color sS = Color.Purple;
-            Color sAufbauK1 = Color.Blue;
-            Color sAufbauK2 = Color.LightBlue;
-            Color sAufbauK3 = Color.Lime;
-            Color sAufbauK4 = Color.Yellow;
-            Color sAufbauK5 = Color.Orange;
-            Color sAufbauK6 = Color.Red;
             int i = 0;
             // A missing or non-numeric "Anzahl" entry shows the exception text and leaves
             // construction to finish normally.
@@ -110,14 +97,13 @@ namespace PSE {
             int iLeft_s = iOrbitalLeft + 2 * iOrbitalB;
             int iLeft_p = iLeft_s + 4 * iOrbitalB;
             int iLeft_d = iLeft_p + 6 * iOrbitalB;
-            Color sHintergrund = Color.White;
-            Color sS = Color.Purple;
-            Color sAufbauK1 = Color.Blue;
-            Color sAufbauK2 = Color.LightBlue;
-            Color sAufbauK3 = Color.Lime;
-            Color sAufbauK4 = Color.Yellow;
-            Color sAufbauK5 = Color.Orange;
-            Color sAufbauK6 = Color.Red;
+            Color cS = Color.Purple;
+            Color cAufbauK1 = Color.Blue;
+            Color cAufbauK2 = Color.LightBlue;
+            Color cAufbauK3 = Color.Lime;
+            Color cAufbauK4 = Color.Yellow;
+            Color cAufbauK5 = Color.Orange;
+            Color cAufbauK6 = Color.Red;
             
             // The u/o line pairs bracket one period. u is the last pixel row of that period's
             // lowest orbital row (lTop - k*25 + 19), and o is the top of its highest row. Period
@@ -140,25 +126,25 @@ namespace PSE {
             Li7u = new Linie(Owner, 75, lTop - 15 * iHoehe + iOrbitalH - 1, 500, 1);
             // Row index follows the filling order (1s, 2s, 2p, 3s, 3p, 4s, 3d, 4p, ...). Colour
             // follows the shell number, so 3d shares 3s's colour even though it sits in period 4.
-            sO1 = new sOrbital(Owner, iOrbitalLeft, lTop, iOrbitalH, iOrbitalB, "1s", sS, 10, "Palatino Linotype");
-            sO2 = new sOrbital(Owner, iOrbitalLeft, lTop - iHoehe, iOrbitalH, iOrbitalB, "2s", sAufbauK1, 10, "Palatino Linotype");
-            pO2 = new pOrbital(Owner, iLeft_s, lTop - 2 * iHoehe, iOrbitalH, iOrbitalB, "2p", sAufbauK1, 10, "Palatino Linotype");
-            sO3 = new sOrbital(Owner, iOrbitalLeft, lTop - 3 * iHoehe, iOrbitalH, iOrbitalB, "3s", sAufbauK2, 10, "Palatino Linotype");
-            pO3 = new pOrbital(Owner, iLeft_s, lTop - 4 * iHoehe, iOrbitalH, iOrbitalB, "3p", sAufbauK2, 10, "Palatino Linotype");
-            sO4 = new sOrbital(Owner, iOrbitalLeft, lTop - 5 * iHoehe, iOrbitalH, iOrbitalB, "4s", sAufbauK3, 10, "Palatino Linotype");
-            dO3 = new dOrbital(Owner, iLeft_p, lTop - 6 * iHoehe, iOrbitalH, iOrbitalB, "3d", sAufbauK2, 10, "Palatino Linotype");
-            pO4 = new pOrbital(Owner, iLeft_s, lTop - 7 * iHoehe, iOrbitalH, iOrbitalB, "4p", sAufbauK3, 10, "Palatino Linotype");
-            sO5 = new sOrbital(Owner, iOrbitalLeft, lTop - 8 * iHoehe, iOrbitalH, iOrbitalB, "5s", sAufbauK4, 10, "Palatino Linotype");
-            dO4 = new dOrbital(Owner, iLeft_p, lTop - 9 * iHoehe, iOrbitalH, iOrbitalB, "4d", sAufbauK3, 10, "Palatino Linotype");
-            pO5 = new pOrbital(Owner, iLeft_s, lTop - 10 * iHoehe, iOrbitalH, iOrbitalB, "5p", sAufbauK4, 10, "Palatino Linotype");
-            sO6 = new sOrbital(Owner, iOrbitalLeft, lTop - 11 * iHoehe, iOrbitalH, iOrbitalB, "6s", sAufbauK5, 10, "Palatino Linotype");
-            fO4 = new fOrbital(Owner, iLeft_d, lTop - 12 * iHoehe, iOrbitalH, iOrbitalB, "4f", sAufbauK3, 10, "Palatino Linotype");
-            dO5 = new dOrbital(Owner, iLeft_p, lTop - 13 * iHoehe, iOrbitalH, iOrbitalB, "5d", sAufbauK4, 10, "Palatino Linotype");
-            pO6 = new pOrbital(Owner, iLeft_s, lTop - 14 * iHoehe, iOrbitalH, iOrbitalB, "6p", sAufbauK5, 10, "Palatino Linotype");
-            sO7 = new sOrbital(Owner, iOrbitalLeft, lTop - 15 * iHoehe, iOrbitalH, iOrbitalB, "7s", sAufbauK6, 10, "Palatino Linotype");
-            fO5 = new fOrbital(Owner, iLeft_d, lTop - 16 * iHoehe, iOrbitalH, iOrbitalB, "5f", sAufbauK4, 10, "Palatino Linotype");
-            dO6 = new dOrbital(Owner, iLeft_p, lTop - 17 * iHoehe, iOrbitalH, iOrbitalB, "6d", sAufbauK5, 10, "Palatino Linotype");
-            pO7 = new pOrbital(Owner, iLeft_s, lTop - 18 * iHoehe, iOrbitalH, iOrbitalB, "7p", sAufbauK6, 10, "Palatino Linotype");
+            sO1 = new sOrbital(Owner, iOrbitalLeft, lTop, iOrbitalH, iOrbitalB, "1s", cS, 10, "Palatino Linotype");
+            sO2 = new sOrbital(Owner, iOrbitalLeft, lTop - iHoehe, iOrbitalH, iOrbitalB, "2s", cAufbauK1, 10, "Palatino Linotype");
+            pO2 = new pOrbital(Owner, iLeft_s, lTop - 2 * iHoehe, iOrbitalH, iOrbitalB, "2p", cAufbauK1, 10, "Palatino Linotype");
+            sO3 = new sOrbital(Owner, iOrbitalLeft, lTop - 3 * iHoehe, iOrbitalH, iOrbitalB, "3s", cAufbauK2, 10, "Palatino Linotype");
+            pO3 = new pOrbital(Owner, iLeft_s, lTop - 4 * iHoehe, iOrbitalH, iOrbitalB, "3p", cAufbauK2, 10, "Palatino Linotype");
+            sO4 = new sOrbital(Owner, iOrbitalLeft, lTop - 5 * iHoehe, iOrbitalH, iOrbitalB, "4s", cAufbauK3, 10, "Palatino Linotype");
+            dO3 = new dOrbital(Owner, iLeft_p, lTop - 6 * iHoehe, iOrbitalH, iOrbitalB, "3d", cAufbauK2, 10, "Palatino Linotype");
+            pO4 = new pOrbital(Owner, iLeft_s, lTop - 7 * iHoehe, iOrbitalH, iOrbitalB, "4p", cAufbauK3, 10, "Palatino Linotype");
+            sO5 = new sOrbital(Owner, iOrbitalLeft, lTop - 8 * iHoehe, iOrbitalH, iOrbitalB, "5s", cAufbauK4, 10, "Palatino Linotype");
+            dO4 = new dOrbital(Owner, iLeft_p, lTop - 9 * iHoehe, iOrbitalH, iOrbitalB, "4d", cAufbauK3, 10, "Palatino Linotype");
+            pO5 = new pOrbital(Owner, iLeft_s, lTop - 10 * iHoehe, iOrbitalH, iOrbitalB, "5p", cAufbauK4, 10, "Palatino Linotype");
+            sO6 = new sOrbital(Owner, iOrbitalLeft, lTop - 11 * iHoehe, iOrbitalH, iOrbitalB, "6s", cAufbauK5, 10, "Palatino Linotype");
+            fO4 = new fOrbital(Owner, iLeft_d, lTop - 12 * iHoehe, iOrbitalH, iOrbitalB, "4f", cAufbauK3, 10, "Palatino Linotype");
+            dO5 = new dOrbital(Owner, iLeft_p, lTop - 13 * iHoehe, iOrbitalH, iOrbitalB, "5d", cAufbauK4, 10, "Palatino Linotype");
+            pO6 = new pOrbital(Owner, iLeft_s, lTop - 14 * iHoehe, iOrbitalH, iOrbitalB, "6p", cAufbauK5, 10, "Palatino Linotype");
+            sO7 = new sOrbital(Owner, iOrbitalLeft, lTop - 15 * iHoehe, iOrbitalH, iOrbitalB, "7s", cAufbauK6, 10, "Palatino Linotype");
+            fO5 = new fOrbital(Owner, iLeft_d, lTop - 16 * iHoehe, iOrbitalH, iOrbitalB, "5f", cAufbauK4, 10, "Palatino Linotype");
+            dO6 = new dOrbital(Owner, iLeft_p, lTop - 17 * iHoehe, iOrbitalH, iOrbitalB, "6d", cAufbauK5, 10, "Palatino Linotype");
+            pO7 = new pOrbital(Owner, iLeft_s, lTop - 18 * iHoehe, iOrbitalH, iOrbitalB, "7p", cAufbauK6, 10, "Palatino Linotype");
             
             // Period numbers sit two orbital widths left of the s column, on the first row of each
             // period: rows 0, 1, 3, 5, 8, 11 and 15.
