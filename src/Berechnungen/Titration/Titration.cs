@@ -214,15 +214,15 @@ namespace Berechnungen.Titration
             }
             else
             {
-                bool b = true;
+                bool bVollstaendig = true;
                 for (int i = 0; i < TBDaten.Length; i++)
                 {
                     // All six data fields must hold a value before any is read.
-                    b = b && TBDaten[i].Value != null;
+                    bVollstaendig = bVollstaendig && TBDaten[i].Value != null;
                 }
                 double V1, c2, t2, M;
                 int z1, z2;
-                if (b)
+                if (bVollstaendig)
                 {
                     V1 = TBDaten[0].Value.GetValueOrDefault();
                     // These boxes accept whole numbers only, so the conversion does not round away
@@ -265,9 +265,8 @@ namespace Berechnungen.Titration
 
                     LErgebnisKonzentration.Text = "c1 = " + Convert.ToString(Math.Round(c1, n)) + Formel.Encode("mol * l {-1}");
 
-                    double beta = 0;
                     // mol/l times g/mol gives g/l; 0.05 mol/l with M = 40 g/mol gives 2 g/l.
-                    beta = c1 * M;
+                    double beta = c1 * M;
                     LErgebnisBeta.Text = "β = " + Convert.ToString(Math.Round(beta, n)) + Formel.Encode("g * l{-1}");
                 }
             }
