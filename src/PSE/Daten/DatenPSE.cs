@@ -74,7 +74,7 @@ namespace PSE.Daten
                 sIUPAC = ini.GetValue(sName, "IUPAC");
                 sSchale = ini.GetValue(sName, "Schale");
 
-                string[] rege = new string[] { "1S", "2S", "2P", "3S", "3P", "3D", "4S", "4P", "4D", "4F", "5S", "5P", "5D", "5F", "6S", "6P", "6D", "7S", "7P" };
+                string[] unterschalen = new string[] { "1S", "2S", "2P", "3S", "3P", "3D", "4S", "4P", "4D", "4F", "5S", "5P", "5D", "5F", "6S", "6P", "6D", "7S", "7P" };
 
                 // Uses Name, so sname must be assigned before this line. Edelgas names the section
                 // of the noble-gas core, or "-" for none.
@@ -82,27 +82,27 @@ namespace PSE.Daten
 
                 string konfiguration = "";
 
-                // Lists, in the order of rege, each subshell whose count differs from the core's
-                // and is not "0". For example, a core whose Symbol is Ar and an element with 3D=6
-                // and 4S=2 give "3d{6} 4s{2} " before Encode (3D precedes 4S in rege), and "[Ar] "
-                // is then put in front.
-                for (int x = 0; x < rege.Length; x++)
+                // Lists, in the order of unterschalen, each subshell whose count differs from the
+                // core's and is not "0". For example, a core whose Symbol is Ar and an element with
+                // 3D=6 and 4S=2 give "3d{6} 4s{2} " before Encode (3D precedes 4S in unterschalen),
+                // and "[Ar] " is then put in front.
+                for (int x = 0; x < unterschalen.Length; x++)
                 {
-                    string wert = ini.GetValue(edelgas, rege[x]);
-                    string wert2 = ini.GetValue(Name, rege[x]);
+                    string wertEdelgas = ini.GetValue(edelgas, unterschalen[x]);
+                    string wertElement = ini.GetValue(Name, unterschalen[x]);
 
                     // When the core has no value for a subshell, it counts as empty, so the
                     // element's nonzero count is listed.
-                    if (wert == null)
+                    if (wertEdelgas == null)
                     {
-                        wert = "";
+                        wertEdelgas = "";
                     }
 
-                    // wert2 is trimmed directly, so every element section needs all 19 subshell
-                    // keys.
-                    if (wert.Trim() != wert2.Trim() && wert2.Trim() != "0")
+                    // wertElement is trimmed directly, so every element section needs all 19
+                    // subshell keys.
+                    if (wertEdelgas.Trim() != wertElement.Trim() && wertElement.Trim() != "0")
                     {
-                        konfiguration = konfiguration + rege[x].ToLower() + "{" + wert2.Trim() + "} ";
+                        konfiguration = konfiguration + unterschalen[x].ToLower() + "{" + wertElement.Trim() + "} ";
                     }
 
                     konfiguration = Formel.Encode(konfiguration);
