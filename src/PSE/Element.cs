@@ -456,7 +456,7 @@ namespace PSE
             }
         }
 
-        public string Formel
+        public string Symbol
         {
             get
             {
